@@ -1,0 +1,59 @@
+using UnityEngine;
+
+/// <summary>
+/// Sensor on a child of a Car; while another car is ahead and no crash is possible, it slows its
+/// parent down.
+/// </summary>
+public class HitTest : MonoBehaviour {
+
+	public bool isHit = false;
+	GameObject myParent;
+	Car script;
+	public GameObject objHit;
+	void Awake()
+	{
+		// Needs a parent with a Car component.
+		myParent = transform.parent.gameObject;
+		script = myParent.GetComponent<Car> ();
+	
+	}
+	void OnTriggerEnter(Collider col)
+	{
+		if (col.tag == "Car") {
+			objHit = col.gameObject;
+			isHit = true;
+		}
+	}
+	
+	void OnTriggerExit(Collider col)
+	{
+		if (col.tag == "Car") {
+			isHit = false;
+			objHit = null;
+		}
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (isHit && (!script.canHit)) {
+			// Each frame closes acceralate of the gap to zero, 0.25 by default.
+			script.Speed = Mathf.Lerp (script.Speed, 0 , script.acceralate);
+		}
+		else if(script.Speed != script.MaxSpeed && script.canMove)
+		{
+			script.Speed = Mathf.Lerp (script.Speed, script.MaxSpeed , 0.5f);
+		}
+		if (objHit != null) {
+			// Pooled cars are deactivated without OnTriggerExit, so the blocker is cleared here.
+			if(!objHit.gameObject.activeSelf)
+			{
+				objHit = null;
+				isHit= false;
+			}
+				}
+		else {
+			isHit = false;
+		}
+
+	}
+}

@@ -1,0 +1,153 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds per-type sprite sets and rolls the front and back images of a car.
+/// </summary>
+public class ImageManeger : MonoBehaviour {
+
+	public Sprite[] Normal_Ghost;
+	public Sprite[] Normal_GhostB;
+	
+	public Sprite[] Normal_No;
+	public Sprite[] Normal_NoB;
+	
+	public Sprite[] Bus_Ghost;
+	public Sprite[] Bus_GhostB;
+	
+	public Sprite[] Bus_No;
+	public Sprite[] Bus_NoB;
+	
+	public Sprite[] Van_Ghost;
+	public Sprite[] Van_GhostB;
+	
+	public Sprite[] Van_No;
+	public Sprite[] Van_NoB;
+	
+	
+	public Sprite[] Truck_Ghost;
+	public Sprite[] Truck_GhostB;
+	
+	public Sprite[] Truck_No;
+	public Sprite[] Truck_NoB;
+	public Sprite[] img_Special;
+	void Start () {
+	}
+
+	/// <summary>
+	/// Always returns non-ghost, non-special sprites for the type.
+	/// </summary>
+	public Sprite[] GenarateClean(out bool haveGhost,out bool Special,string type)
+	{
+		haveGhost = false;
+		Sprite[] tmp = new Sprite[2];
+		Special = false;
+		
+		if (type == "normal"){
+			// Int Random.Range excludes the max, so with Length-1 the last sprite of each array is
+			// never picked; a one-element array always gives index 0.
+			tmp[0] = (Sprite)Normal_No [Random.Range (0, Normal_No.Length-1)];
+			tmp[1] = (Sprite)Normal_NoB [Random.Range (0, Normal_NoB.Length-1)];
+			
+		}else if (type == "bus"){
+			tmp[0] = (Sprite)Bus_No [Random.Range (0, Bus_No.Length-1)];
+			tmp[1] = (Sprite)Bus_NoB [Random.Range (0, Bus_NoB.Length-1)];
+			
+		}else if (type == "van"){
+			tmp[0] = (Sprite)Van_No [Random.Range (0, Van_No.Length-1)];
+			tmp[1] = (Sprite)Van_NoB [Random.Range (0, Van_NoB.Length-1)];
+			
+		}else if (type == "truck"){
+			tmp[0] = (Sprite)Truck_No [Random.Range (0, Truck_No.Length-1)];
+			tmp[1] = (Sprite)Truck_NoB [Random.Range (0, Truck_NoB.Length-1)];
+		}
+		return tmp;
+	}
+
+	/// <summary>
+	/// Half of cars get haveGhost; of those, half show the ghost on one side and half are special.
+	/// </summary>
+	public Sprite[] Genarate(out bool haveGhost,out bool Special,string type)
+	{
+		haveGhost = Random.Range (0, 2) == 0 ? false : true; 
+		Sprite[] tmp = new Sprite[2];
+		Special = false;
+		if (haveGhost) {
+
+			if(Random.Range(0,2)==0)//สุ่มผี
+			{
+				// The ghost sprite goes on the front or the back with equal chance; the other side
+				// stays clean.
+				if(Random.Range(0,2)==0)//หงาย
+				{
+					if (type == "normal"){
+						tmp[0] = (Sprite)Normal_Ghost [Random.Range (0, Normal_Ghost.Length-1)];
+						tmp[1] = (Sprite)Normal_NoB [Random.Range (0, Normal_NoB.Length-1)];
+						
+					}else if (type == "bus"){
+						tmp[0] = (Sprite)Bus_Ghost [Random.Range (0, Bus_Ghost.Length-1)];
+						tmp[1] = (Sprite)Bus_NoB [Random.Range (0, Bus_NoB.Length-1)];
+						
+					}else if (type == "van"){
+						tmp[0] = (Sprite)Van_Ghost [Random.Range (0, Van_Ghost.Length-1)];
+						tmp[1] = (Sprite)Van_NoB [Random.Range (0, Van_NoB.Length-1)];
+						
+					}else if (type == "truck"){
+						tmp[0] = (Sprite)Truck_Ghost [Random.Range (0, Truck_Ghost.Length-1)];
+						tmp[1] = (Sprite)Truck_NoB [Random.Range (0, Truck_NoB.Length-1)];
+					}
+				}
+				else
+				{
+					
+					if (type == "normal"){
+						tmp[0] = (Sprite)Normal_No [Random.Range (0, Normal_No.Length-1)];
+						tmp[1] = (Sprite)Normal_GhostB [Random.Range (0, Normal_GhostB.Length-1)];
+						
+					}else if (type == "bus"){
+						tmp[0] = (Sprite)Bus_No [Random.Range (0, Bus_No.Length-1)];
+						tmp[1] = (Sprite)Bus_GhostB [Random.Range (0, Bus_GhostB.Length-1)];
+						
+					}else if (type == "van"){
+						tmp[0] = (Sprite)Van_No [Random.Range (0, Van_No.Length-1)];
+						tmp[1] = (Sprite)Van_GhostB [Random.Range (0, Van_GhostB.Length-1)];
+						
+					}else if (type == "truck"){
+						tmp[0] = (Sprite)Truck_No [Random.Range (0, Truck_No.Length-1)];
+						tmp[1] = (Sprite)Truck_GhostB [Random.Range (0, Truck_GhostB.Length-1)];
+					}
+				}
+			}else{
+					// Special cars still count as haveGhost and use img_Special for both sides.
+					Special = true;
+					tmp [0] = (Sprite)img_Special [Random.Range (0, img_Special.Length - 1)];
+					tmp [1] = (Sprite)img_Special [Random.Range (0, img_Special.Length - 1)];
+					
+			}
+
+
+		}else//ไม่ใช่ผี
+		if (type == "normal"){
+			tmp[0] = (Sprite)Normal_No [Random.Range (0, Normal_No.Length-1)];
+			tmp[1] = (Sprite)Normal_NoB [Random.Range (0, Normal_NoB.Length-1)];
+			
+		}else if (type == "bus"){
+			tmp[0] = (Sprite)Bus_No [Random.Range (0, Bus_No.Length-1)];
+			tmp[1] = (Sprite)Bus_NoB [Random.Range (0, Bus_NoB.Length-1)];
+			
+		}else if (type == "van"){
+			tmp[0] = (Sprite)Van_No [Random.Range (0, Van_No.Length-1)];
+			tmp[1] = (Sprite)Van_NoB [Random.Range (0, Van_NoB.Length-1)];
+			
+		}else if (type == "truck"){
+			tmp[0] = (Sprite)Truck_No [Random.Range (0, Truck_No.Length-1)];
+			tmp[1] = (Sprite)Truck_NoB [Random.Range (0, Truck_NoB.Length-1)];
+		}
+
+		
+			return tmp;
+	}
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
