@@ -18,7 +18,7 @@ public class Main : MonoBehaviour {
     public GameObject s { get; set; }
     
     /// <summary>
-    /// Indexed [layer, row, column]; every cell is 5, so Genarate would place only plane tiles.
+    /// Indexed [layer, row, column]; every cell is 5, so Genarate places only plane tiles.
     /// </summary>
     int[,,] Mapdata = new int[1, 7, 7]
   {{
@@ -47,6 +47,7 @@ public class Main : MonoBehaviour {
         BG.gameObject.SetActive(false);
         transform.position = new Vector3(0, 17.56f, 11f);
         transform.localRotation = Quaternion.Euler(new Vector3(80, 0, 0));
+        Genarate();
     }
 
     void Genarate()
