@@ -74,7 +74,7 @@ public static class Player
 	{
 		Console.WriteLine ("scene " + Engine.Scene + ", time scale " + Time.timeScale);
 		foreach (Loading intro in UnityEngine.Object.FindObjectsOfType<Loading> ())
-			Console.WriteLine (intro.vdo.activeSelf ? "the intro video plays" : intro.Img.gameObject.activeSelf ? "loading " + Math.Round (intro.bar.fillAmount * 100) + "%" : "black screen");
+			Console.WriteLine (intro.vdo.activeSelf && ((MovieTexture)intro.vdo.GetComponent<Renderer> ().material.mainTexture).isPlaying ? "the intro video plays" : intro.Img.gameObject.activeSelf ? "loading " + Math.Round (intro.bar.fillAmount * 100) + "%" : "black screen");
 		foreach (timers clock in UnityEngine.Object.FindObjectsOfType<timers> ())
 			Console.WriteLine ("clock " + clock.hour.text + ":" + clock.minute.text + ", wave " + clock.numwave.text + (clock.wave.activeSelf ? ", the wave banner shows" : ""));
 		foreach (Skull skull in UnityEngine.Object.FindObjectsOfType<Skull> ())

@@ -133,6 +133,7 @@ public class GameTests
 		Assert.Equal ("normal", car.Name);
 		car.canHit = true;
 		car.canMove = false;
+		car.addWay (GameObject.Find ("waypoint"));
 		car.gameObject.SetActive (false);
 		Bin.NCar.Add (car.gameObject);
 		Find<Spawner> ("road1").pooledObj (0);
@@ -203,6 +204,32 @@ public class GameTests
 		Assert.True (slowest < truck.MaxSpeed);
 		Engine.Frame ();
 		Assert.True (car.Speed > slowest);
+
+		// A car ahead that is pooled leaves without OnTriggerExit, and the sensor lets go of it.
+		RunUntil (() => sensor.isHit);
+		truck.gameObject.SetActive (false);
+		Engine.Frame ();
+		Assert.False (sensor.isHit);
+		Assert.Null (sensor.objHit);
+	}
+
+	[Fact]
+	public void RedHoldsACarThirteenSecondsAndOnlyTheIntersectionArmsCrashes ()
+	{
+		Enter ("Gameplay");
+		Car car = Spawn (1, 0);
+		car.haveGhost = false;
+		Play ("wait 12");
+		Assert.True (car.transform.position.x < -9);
+		bool armed = false;
+		RunUntil (() => {
+			armed |= car.canHit;
+			return car.transform.position.x > 0 && car.transform.position.magnitude > 6;
+		}, 10);
+		Assert.True (armed);
+		Assert.False (car.canHit);
+		RunUntil (() => !car.gameObject.activeSelf);
+		Assert.Equal (0, Skull.live);
 	}
 
 	[Fact]
@@ -241,6 +268,9 @@ public class GameTests
 	{
 		Enter ("Gameplay");
 		Car car = Spawn (1, 0);
+		car.special = false;
+		car.front = new Sprite { name = "front" };
+		car.back = new Sprite { name = "back" };
 		Main main = Camera.main.GetComponent<Main> ();
 		Play ("show", "click 1");
 		Assert.True (main.BG.gameObject.activeSelf);
@@ -294,6 +324,7 @@ public class GameTests
 		foreach (string type in new[] { "normal", "bus", "van", "truck" }) {
 			string prefix = type.Substring (0, 1).ToUpper () + type.Substring (1) + "_";
 			var seen = new System.Collections.Generic.HashSet<string> ();
+			var clean = new System.Collections.Generic.HashSet<string> ();
 			for (int i = 0; i < 400; i++) {
 				Sprite[] s = images.Genarate (out bool ghost, out bool special, type);
 				Assert.True (special ? s [0].name.StartsWith ("img_Special") : ghost == (s [0].name.Contains ("Ghost") || s [1].name.Contains ("Ghost")));
@@ -301,8 +332,9 @@ public class GameTests
 				s = images.GenarateClean (out ghost, out special, type);
 				Assert.False (ghost || special);
 				Assert.Equal (new[] { prefix + "No", prefix + "NoB" }, s.Select (p => p.name.TrimEnd ('1', '2')));
-				seen.UnionWith (s.Select (p => p.name));
+				clean.UnionWith (s.Select (p => p.name));
 			}
+			Assert.Equal (4, clean.Count);
 			string[] all = { "Ghost", "GhostB", "No", "NoB" };
 			Assert.Equal (all.SelectMany (a => new[] { prefix + a + "1", prefix + a + "2" }).Concat (new[] { "img_Special1", "img_Special2" }).OrderBy (n => n), seen.OrderBy (n => n));
 		}

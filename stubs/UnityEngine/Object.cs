@@ -24,12 +24,12 @@ namespace UnityEngine
 
 		public static void Destroy (Object obj, float t = 0)
 		{
-			Engine.doomed.Add ((Engine.clock + t, (obj as GameObject) ?? ((Component)obj).gameObject));
+			Engine.doomed.Add ((Engine.clock + t, (GameObject)obj));
 		}
 
 		public static void DontDestroyOnLoad (Object obj)
 		{
-			((obj as GameObject) ?? ((Component)obj).gameObject).kept = true;
+			((GameObject)obj).kept = true;
 		}
 
 		public static T[] FindObjectsOfType<T> ()
