@@ -41,9 +41,10 @@ public static class Player
 			} else if (word [0] == "rightclick") {
 				Click (1, null);
 			} else if (word [0] == "drag") {
+				float x = float.Parse (word [1], CultureInfo.InvariantCulture), y = float.Parse (word [2], CultureInfo.InvariantCulture);
 				Engine.Press (0, null);
 				Engine.Frame ();
-				Engine.Move (float.Parse (word [1], CultureInfo.InvariantCulture), float.Parse (word [2], CultureInfo.InvariantCulture));
+				Engine.Move (x, y);
 				Engine.Frame ();
 				Engine.Release (0);
 				Engine.Frame ();
