@@ -61,7 +61,9 @@ public class Car : MonoBehaviour {
 		
 		Vector3 lookat = NextWay.position - this_transform.position;
 
-		// When the car sits on NextWay the look vector is zero and LookRotation gets no direction.
+		// When the car sits on NextWay the look vector is zero, so it keeps its heading.
+		if (lookat == Vector3.zero)
+			return;
 		Quaternion rot = Quaternion.LookRotation (lookat);
 			
 		this_transform.rotation = Quaternion.Lerp (this_transform.rotation, rot, 10 * Time.deltaTime);
@@ -135,8 +137,8 @@ public class Car : MonoBehaviour {
 		if (col.gameObject.tag == "Car") {
 		
 			// Crashes count only while canHit is set by an Intersection trigger, so cars touching
-			// elsewhere just queue.
-			if(canHit && gameObject.tag == "Car")
+			// elsewhere just queue; the first car still going handles the crash for both.
+			if(canHit && go && gameObject.tag == "Car")
 			{
 			Light[] spot2 = col.gameObject.GetComponentsInChildren<Light>();
 

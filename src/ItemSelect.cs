@@ -17,10 +17,10 @@ public class ItemSelect : MonoBehaviour {
 
 	public void SelectYun()
 	{
-		// Unlike SelectRice this does not set isRice, so a click on a car after it still opens
-		// inspection.
+		// This drops rice, so a click on a car after it opens inspection.
 		Select.gameObject.SetActive (true);
 		Select.transform.localPosition = yun.transform.localPosition;
+		isRice = false;
 	}
 
 	public void SelectRice()

@@ -250,12 +250,12 @@ public class GameTests
 			return !one.go;
 		});
 		Assert.False (two.go);
-		Assert.Contains ("sound: expo", heard.ToString ());
-		Assert.Contains (one.GetComponentsInChildren<Transform> (), t => t.gameObject.name == "smoke(Clone)");
+		// Both cars feel the crash, but it counts once: one sound, two added to the count, a skull.
+		Assert.Equal (2, heard.ToString ().Split ("sound: expo").Length);
+		Assert.Single (one.GetComponentsInChildren<Transform> (), t => t.gameObject.name == "smoke(Clone)");
 		Assert.Empty (one.GetComponentsInChildren<Light> ());
-		// Each car in the crash adds two, up to ten, and a skull.
-		Assert.Equal (10, StaticC.count);
-		Assert.Equal (2, SkullsShown);
+		Assert.Equal (9, StaticC.count);
+		Assert.Equal (1, SkullsShown);
 		Engine.Frame ();
 		Vector3 shaken = Camera.main.transform.position - new Vector3 (0, 17.56f, 11);
 		Assert.True (shaken.magnitude > 0 && shaken.magnitude <= 0.2f);

@@ -15,7 +15,13 @@ namespace UnityEngine
 			this.z = z;
 		}
 
+		public static Vector3 zero => new Vector3 (0, 0, 0);
+
 		public float magnitude => (float)Math.Sqrt (x * x + y * y + z * z);
+
+		// Points closer than 1e-5 count as the same, so rounding does not tell them apart.
+		public static bool operator == (Vector3 a, Vector3 b) => (a - b).magnitude < 1e-5f;
+		public static bool operator != (Vector3 a, Vector3 b) => !(a == b);
 
 		public static Vector3 operator + (Vector3 a, Vector3 b) => new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z);
 		public static Vector3 operator - (Vector3 a, Vector3 b) => new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z);
