@@ -43,20 +43,20 @@ public class ImageManeger : MonoBehaviour {
 		Special = false;
 		
 		if (type == "normal"){
-			tmp[0] = (Sprite)Normal_No [Random.Range (0, Normal_No.Length)];
-			tmp[1] = (Sprite)Normal_NoB [Random.Range (0, Normal_NoB.Length)];
+			tmp[0] = Normal_No [Random.Range (0, Normal_No.Length)];
+			tmp[1] = Normal_NoB [Random.Range (0, Normal_NoB.Length)];
 			
 		}else if (type == "bus"){
-			tmp[0] = (Sprite)Bus_No [Random.Range (0, Bus_No.Length)];
-			tmp[1] = (Sprite)Bus_NoB [Random.Range (0, Bus_NoB.Length)];
+			tmp[0] = Bus_No [Random.Range (0, Bus_No.Length)];
+			tmp[1] = Bus_NoB [Random.Range (0, Bus_NoB.Length)];
 			
 		}else if (type == "van"){
-			tmp[0] = (Sprite)Van_No [Random.Range (0, Van_No.Length)];
-			tmp[1] = (Sprite)Van_NoB [Random.Range (0, Van_NoB.Length)];
+			tmp[0] = Van_No [Random.Range (0, Van_No.Length)];
+			tmp[1] = Van_NoB [Random.Range (0, Van_NoB.Length)];
 			
 		}else if (type == "truck"){
-			tmp[0] = (Sprite)Truck_No [Random.Range (0, Truck_No.Length)];
-			tmp[1] = (Sprite)Truck_NoB [Random.Range (0, Truck_NoB.Length)];
+			tmp[0] = Truck_No [Random.Range (0, Truck_No.Length)];
+			tmp[1] = Truck_NoB [Random.Range (0, Truck_NoB.Length)];
 		}
 		return tmp;
 	}
@@ -66,7 +66,7 @@ public class ImageManeger : MonoBehaviour {
 	/// </summary>
 	public Sprite[] Genarate(out bool haveGhost,out bool Special,string type)
 	{
-		haveGhost = Random.Range (0, 2) == 0 ? false : true; 
+		haveGhost = Random.Range (0, 2) != 0;
 		Sprite[] tmp = new Sprite[2];
 		Special = false;
 		if (haveGhost) {
@@ -78,67 +78,67 @@ public class ImageManeger : MonoBehaviour {
 				if(Random.Range(0,2)==0)//หงาย
 				{
 					if (type == "normal"){
-						tmp[0] = (Sprite)Normal_Ghost [Random.Range (0, Normal_Ghost.Length)];
-						tmp[1] = (Sprite)Normal_NoB [Random.Range (0, Normal_NoB.Length)];
+						tmp[0] = Normal_Ghost [Random.Range (0, Normal_Ghost.Length)];
+						tmp[1] = Normal_NoB [Random.Range (0, Normal_NoB.Length)];
 						
 					}else if (type == "bus"){
-						tmp[0] = (Sprite)Bus_Ghost [Random.Range (0, Bus_Ghost.Length)];
-						tmp[1] = (Sprite)Bus_NoB [Random.Range (0, Bus_NoB.Length)];
+						tmp[0] = Bus_Ghost [Random.Range (0, Bus_Ghost.Length)];
+						tmp[1] = Bus_NoB [Random.Range (0, Bus_NoB.Length)];
 						
 					}else if (type == "van"){
-						tmp[0] = (Sprite)Van_Ghost [Random.Range (0, Van_Ghost.Length)];
-						tmp[1] = (Sprite)Van_NoB [Random.Range (0, Van_NoB.Length)];
+						tmp[0] = Van_Ghost [Random.Range (0, Van_Ghost.Length)];
+						tmp[1] = Van_NoB [Random.Range (0, Van_NoB.Length)];
 						
 					}else if (type == "truck"){
-						tmp[0] = (Sprite)Truck_Ghost [Random.Range (0, Truck_Ghost.Length)];
-						tmp[1] = (Sprite)Truck_NoB [Random.Range (0, Truck_NoB.Length)];
+						tmp[0] = Truck_Ghost [Random.Range (0, Truck_Ghost.Length)];
+						tmp[1] = Truck_NoB [Random.Range (0, Truck_NoB.Length)];
 					}
 				}
 				else
 				{
 					
 					if (type == "normal"){
-						tmp[0] = (Sprite)Normal_No [Random.Range (0, Normal_No.Length)];
-						tmp[1] = (Sprite)Normal_GhostB [Random.Range (0, Normal_GhostB.Length)];
+						tmp[0] = Normal_No [Random.Range (0, Normal_No.Length)];
+						tmp[1] = Normal_GhostB [Random.Range (0, Normal_GhostB.Length)];
 						
 					}else if (type == "bus"){
-						tmp[0] = (Sprite)Bus_No [Random.Range (0, Bus_No.Length)];
-						tmp[1] = (Sprite)Bus_GhostB [Random.Range (0, Bus_GhostB.Length)];
+						tmp[0] = Bus_No [Random.Range (0, Bus_No.Length)];
+						tmp[1] = Bus_GhostB [Random.Range (0, Bus_GhostB.Length)];
 						
 					}else if (type == "van"){
-						tmp[0] = (Sprite)Van_No [Random.Range (0, Van_No.Length)];
-						tmp[1] = (Sprite)Van_GhostB [Random.Range (0, Van_GhostB.Length)];
+						tmp[0] = Van_No [Random.Range (0, Van_No.Length)];
+						tmp[1] = Van_GhostB [Random.Range (0, Van_GhostB.Length)];
 						
 					}else if (type == "truck"){
-						tmp[0] = (Sprite)Truck_No [Random.Range (0, Truck_No.Length)];
-						tmp[1] = (Sprite)Truck_GhostB [Random.Range (0, Truck_GhostB.Length)];
+						tmp[0] = Truck_No [Random.Range (0, Truck_No.Length)];
+						tmp[1] = Truck_GhostB [Random.Range (0, Truck_GhostB.Length)];
 					}
 				}
 			}else{
 					// Special cars still count as haveGhost and use img_Special for both sides.
 					Special = true;
-					tmp [0] = (Sprite)img_Special [Random.Range (0, img_Special.Length)];
-					tmp [1] = (Sprite)img_Special [Random.Range (0, img_Special.Length)];
+					tmp [0] = img_Special [Random.Range (0, img_Special.Length)];
+					tmp [1] = img_Special [Random.Range (0, img_Special.Length)];
 					
 			}
 
 
 		}else//ไม่ใช่ผี
 		if (type == "normal"){
-			tmp[0] = (Sprite)Normal_No [Random.Range (0, Normal_No.Length)];
-			tmp[1] = (Sprite)Normal_NoB [Random.Range (0, Normal_NoB.Length)];
+			tmp[0] = Normal_No [Random.Range (0, Normal_No.Length)];
+			tmp[1] = Normal_NoB [Random.Range (0, Normal_NoB.Length)];
 			
 		}else if (type == "bus"){
-			tmp[0] = (Sprite)Bus_No [Random.Range (0, Bus_No.Length)];
-			tmp[1] = (Sprite)Bus_NoB [Random.Range (0, Bus_NoB.Length)];
+			tmp[0] = Bus_No [Random.Range (0, Bus_No.Length)];
+			tmp[1] = Bus_NoB [Random.Range (0, Bus_NoB.Length)];
 			
 		}else if (type == "van"){
-			tmp[0] = (Sprite)Van_No [Random.Range (0, Van_No.Length)];
-			tmp[1] = (Sprite)Van_NoB [Random.Range (0, Van_NoB.Length)];
+			tmp[0] = Van_No [Random.Range (0, Van_No.Length)];
+			tmp[1] = Van_NoB [Random.Range (0, Van_NoB.Length)];
 			
 		}else if (type == "truck"){
-			tmp[0] = (Sprite)Truck_No [Random.Range (0, Truck_No.Length)];
-			tmp[1] = (Sprite)Truck_NoB [Random.Range (0, Truck_NoB.Length)];
+			tmp[0] = Truck_No [Random.Range (0, Truck_No.Length)];
+			tmp[1] = Truck_NoB [Random.Range (0, Truck_NoB.Length)];
 		}
 
 		
