@@ -23,7 +23,7 @@ public class Car : MonoBehaviour {
 	public List<GameObject> allwaypoint = new List<GameObject> ();
 	public bool go;
 	public Light[] spot1;
-	Vector3 mytran;
+	Vector3 shakeCenter;
 	public Transform NextWay { get; set; }
 	Transform this_transform{ get; set; }
 	void Awake()
@@ -77,9 +77,9 @@ public class Car : MonoBehaviour {
 		}
 
 		if (shake) {
-			// Shakes around the position saved in Shake, so the camera returns to it once shake
-			// ends.
-			Camera.main.transform.position = Random.insideUnitSphere * 0.2F + mytran;
+			// Shakes around the position saved in Shake; once shake ends the camera stays where
+			// the last frame put it, within 0.2 of that position.
+			Camera.main.transform.position = Random.insideUnitSphere * 0.2F + shakeCenter;
 		}
 		
 	}
@@ -117,13 +117,13 @@ public class Car : MonoBehaviour {
 			back = s [1];
 
 
-				GameObject cc = (GameObject)Instantiate (Camera.main.GetComponent<ItemSelect> ().effect, transform.position, Quaternion.identity) as GameObject;
+				Instantiate (Camera.main.GetComponent<ItemSelect> ().effect, transform.position, Quaternion.identity);
 
 				Camera.main.GetComponent<ItemSelect> ().Select.gameObject.SetActive (false);
 				Camera.main.GetComponent<ItemSelect> ().isRice = false;
 			}
 			else{
-				GameObject cc = (GameObject)Instantiate (Camera.main.GetComponent<ItemSelect> ().effect2, transform.position, Quaternion.identity) as GameObject;
+				Instantiate (Camera.main.GetComponent<ItemSelect> ().effect2, transform.position, Quaternion.identity);
 				Camera.main.GetComponent<Skull>().live++;
 				Camera.main.GetComponent<ItemSelect> ().Select.gameObject.SetActive (false);
 				Camera.main.GetComponent<ItemSelect> ().isRice = false;
@@ -146,14 +146,14 @@ public class Car : MonoBehaviour {
 			// destruction.
 			col.gameObject.GetComponent<Car>().go = false;
 				go = false;		
-			foreach(Light aa in spot2)
+			foreach(Light spot in spot2)
 			{
-				aa.gameObject.SetActive(false);
+				spot.gameObject.SetActive(false);
 			}
 
-			foreach(Light cc in spot1)
+			foreach(Light spot in spot1)
 			{
-				cc.gameObject.SetActive(false);
+				spot.gameObject.SetActive(false);
 			}
 
 			try{
@@ -187,7 +187,7 @@ public class Car : MonoBehaviour {
 	void Shake()
 	{
 		
-		mytran = Camera.main.transform.position;
+		shakeCenter = Camera.main.transform.position;
 		shake = true;
 		StartCoroutine(TShake ());
 	}
