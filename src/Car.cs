@@ -102,7 +102,7 @@ public class Car : MonoBehaviour {
 			Cam cam = Camera.main.GetComponent<Cam> ();
 			cam.canMove = false;
 			Time.timeScale = 0.5f;
-			Camera.main.GetComponent<Main>().s.GetComponent<SoundDont>().Play("change");
+			Camera.main.GetComponent<Main>().sound.GetComponent<SoundDont>().Play("change");
 		} else {
 
 
@@ -128,7 +128,7 @@ public class Car : MonoBehaviour {
 				Camera.main.GetComponent<ItemSelect> ().Select.gameObject.SetActive (false);
 				Camera.main.GetComponent<ItemSelect> ().isRice = false;
 			}
-			Camera.main.GetComponent<Main>().s.GetComponent<SoundDont>().Play("clean");
+			Camera.main.GetComponent<Main>().sound.GetComponent<SoundDont>().Play("clean");
 		}
 	}
 	void OnTriggerEnter(Collider col)
@@ -169,7 +169,7 @@ public class Car : MonoBehaviour {
 			{
 				
 			}
-				Camera.main.GetComponent<Main>().s.GetComponent<SoundDont>().Play("expo");
+				Camera.main.GetComponent<Main>().sound.GetComponent<SoundDont>().Play("expo");
 				// Each crash adds up to two to StaticC.count, capped at 10.
 				if(StaticC.count<10)
 			StaticC.count++;

@@ -42,9 +42,9 @@ public class ImageSlider : MonoBehaviour
 		index = 1;
 
 		if (special) {
-			Camera.main.GetComponent<Main> ().s.GetComponent<SoundDont> ().Play ("scream");
+			Camera.main.GetComponent<Main> ().sound.GetComponent<SoundDont> ().Play ("scream");
 		} else {
-			Camera.main.GetComponent<Main> ().s.GetComponent<SoundDont> ().Play ("change");
+			Camera.main.GetComponent<Main> ().sound.GetComponent<SoundDont> ().Play ("change");
 		}
 	}
 	
@@ -61,7 +61,7 @@ public class ImageSlider : MonoBehaviour
 			}
 		}
 
-		Camera.main.GetComponent<Main> ().s.GetComponent<SoundDont> ().Play ("change");
+		Camera.main.GetComponent<Main> ().sound.GetComponent<SoundDont> ().Play ("change");
 	}
 
 	public void Closed ()

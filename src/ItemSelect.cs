@@ -28,7 +28,7 @@ public class ItemSelect : MonoBehaviour {
 		Select.gameObject.SetActive (true);
 		Select.transform.localPosition = rice.transform.localPosition;
 		isRice = true;
-		Camera.main.GetComponent<Main>().s.GetComponent<SoundDont>().Play("change");
+		Camera.main.GetComponent<Main>().sound.GetComponent<SoundDont>().Play("change");
 	}
 	
 	// Update is called once per frame

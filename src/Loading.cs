@@ -19,7 +19,7 @@ public class Loading : MonoBehaviour {
     bool loading;
     public Canvas can;
     AsyncOperation async;
-    GameObject s;
+    GameObject sound;
     // Use this for initialization
     void Start () {
         mt = vdo.GetComponent<Renderer>().material.mainTexture as MovieTexture;
@@ -29,7 +29,7 @@ public class Loading : MonoBehaviour {
         isStarted = true;
         anim.SetActive(false);
         Img.gameObject.SetActive(false);
-        s = GameObject.Find("Sound");
+        sound = GameObject.Find("Sound");
 	}
     IEnumerator ChangeScene(string scene)
     {
@@ -52,7 +52,7 @@ public class Loading : MonoBehaviour {
     {
         isStarted = false;
         StartCoroutine(ChangeScene("MainPage"));
-        s.GetComponent<SoundDont>().Play("start");
+        sound.GetComponent<SoundDont>().Play("start");
     }
 	// Update is called once per frame
 	void Update () {

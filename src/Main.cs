@@ -15,7 +15,7 @@ public class Main : MonoBehaviour {
     public Canvas canvas;
     public Image img;
     public Image BG;
-    public GameObject s { get; set; }
+    public GameObject sound { get; set; }
     
     /// <summary>
     /// Indexed [layer, row, column]; every cell is 5, so Genarate places only plane tiles.
@@ -33,7 +33,7 @@ public class Main : MonoBehaviour {
     ;
     // Use this for initialization
     void Start () {
-        s = GameObject.Find("Sound");
+        sound = GameObject.Find("Sound");
         Bin.NCar = new List<GameObject>();
         Bin.BCar = new List<GameObject>();
         Bin.VCar = new List<GameObject>();

@@ -6,16 +6,16 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class start : MonoBehaviour {
     public static bool onclick = false;
-    GameObject s;
+    GameObject sound;
 
     // Use this for initialization
     void Start () {
-        s = GameObject.Find("Sound");
+        sound = GameObject.Find("Sound");
     }
 	
     void OnMouseUp()
     {
-        s.GetComponent<SoundDont>().Play("start");
+        sound.GetComponent<SoundDont>().Play("start");
         SceneManager.LoadScene("Gameplay");
     }
 }
