@@ -70,8 +70,8 @@ public class Loading : MonoBehaviour {
             bar.fillAmount += .01f;
             if (async!=null)
             {
-                float a = async.progress-bar.fillAmount;
-                bar.fillAmount += a > 0 ? a : 0;
+                float ahead = async.progress-bar.fillAmount;
+                bar.fillAmount += ahead > 0 ? ahead : 0;
             }
         }
     }

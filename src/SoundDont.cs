@@ -23,32 +23,32 @@ public class SoundDont : MonoBehaviour {
     /// </summary>
     public void Play(string name)
     {
-        AudioClip a = new AudioClip();
+        AudioClip clip = new AudioClip();
         if (name == "scream")
         {
-            a = scream;
+            clip = scream;
         }
         if(name == "expo")
         {
-            a = expo;
+            clip = expo;
         }
         if (name == "clean")
         {
-            a = clean;
+            clip = clean;
         }
         if(name == "start")
         {
-            a = this.start;
+            clip = this.start;
         }
         if(name == "car")
         {
-            a = this.car;
+            clip = this.car;
         }
         if(name == "change")
         {
-            a = this.change;
+            clip = this.change;
         }
-        AS.PlayOneShot(a);
+        AS.PlayOneShot(clip);
     }
 	// Update is called once per frame
 	void Update () {
