@@ -39,7 +39,7 @@ public class Main : MonoBehaviour {
         Bin.VCar = new List<GameObject>();
         Bin.TCar = new List<GameObject>();
         StaticC.count = 10;
-        StaticC.GameOver = true;
+        StaticC.Playing = true;
         RenderSettings.ambientIntensity = 1.5f;
         canvas.gameObject.SetActive(true);
         // Going through the Skull setter redraws the icons; 0 hides all five.

@@ -66,7 +66,7 @@ public class Skull : MonoBehaviour {
             // end() again.
             if (_live >= 5)
             {
-                StaticC.GameOver = false;
+                StaticC.Playing = false;
 
                 Camera.main.GetComponent<Main>().canvas.gameObject.SetActive(false);
                 cam.gameObject.SetActive(true);

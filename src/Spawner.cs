@@ -29,8 +29,8 @@ public class Spawner : MonoBehaviour {
 		pooledObj (Random.Range (0, 4));
 		if (StaticC.count > 0)
 			StaticC.count--;
-		// Spawning runs only while StaticC.GameOver is true and stops once it turns false.
-		while (StaticC.GameOver) {
+		// Spawning runs only while StaticC.Playing is true and stops once it turns false.
+		while (StaticC.Playing) {
 
 			// Every 60 seconds a new wave adds 10 spawns and shortens the wait by one second.
 			if(Time.time - delay > 60)

@@ -88,12 +88,12 @@ public class GameTests
 	public void ANewGameResetsTheStateAndPlacesTheTiles ()
 	{
 		StaticC.count = 3;
-		StaticC.GameOver = false;
+		StaticC.Playing = false;
 		RenderSettings.ambientIntensity = 0.2f;
 		Bin.NCar.Add (new GameObject ("old car"));
 		Enter ("Gameplay");
 		Assert.Equal (10, StaticC.count);
-		Assert.True (StaticC.GameOver);
+		Assert.True (StaticC.Playing);
 		Assert.Empty (Bin.NCar);
 		Assert.Equal (1.5f, RenderSettings.ambientIntensity);
 		Assert.Equal (0, SkullsShown);
@@ -349,7 +349,7 @@ public class GameTests
 		Skull.live = 5;
 		Assert.False (Camera.main.GetComponent<Main> ().canvas.gameObject.activeSelf);
 		Assert.True (Skull.cam.gameObject.activeSelf && Skull.cam.GetComponent<Animator> ().GetBool ("Down"));
-		Assert.False (StaticC.GameOver);
+		Assert.False (StaticC.Playing);
 		Play ("wait 2.1");
 		Assert.Equal (0.5f, RenderSettings.ambientIntensity, 3);
 		Assert.Equal ("Gameplay", Engine.Scene);
