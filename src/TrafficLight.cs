@@ -5,10 +5,7 @@ public class TrafficLight : MonoBehaviour {
 
 	public GameObject pointLight;
 	public GameObject aura;
-	/// <summary>
-	/// Starts at 1, which is Lights.RED.
-	/// </summary>
-	public int _light = 1;
+	public int _light = Lights.RED;
 	bool changing = false;
 	IEnumerator changeLight(int color)
 	{
