@@ -45,7 +45,7 @@ public class HitTest : MonoBehaviour {
 		}
 		if (objHit != null) {
 			// Pooled cars are deactivated without OnTriggerExit, so the blocker is cleared here.
-			if(!objHit.gameObject.activeSelf)
+			if(!objHit.activeSelf)
 			{
 				objHit = null;
 				isHit= false;
