@@ -14,8 +14,8 @@ public class ChangeWayPoint : MonoBehaviour {
 			
 			if(!car.allwaypoint.Contains(gameObject))
 			{
-			// Random.Range with ints excludes the upper bound, so this picks cWay[0] or cWay[1].
-			car.NextWay = cWay[Random.Range(0,2)];
+			// Random.Range with ints excludes the upper bound, so this picks any of cWay.
+			car.NextWay = cWay[Random.Range(0,cWay.Length)];
 						car.addWay (gameObject);
 			}
 

@@ -72,7 +72,7 @@ public class Spawner : MonoBehaviour {
 				Bin.NCar [0].SetActive (true);
 				Bin.NCar.RemoveAt(0);
 			} else {
-				Instantiate (NormalCar [Random.Range (0, 5)], transform.position, Quaternion.identity);
+				Instantiate (NormalCar [Random.Range (0, NormalCar.Length)], transform.position, Quaternion.identity);
 			}
 		}
 		//รตประจำทาง
@@ -86,7 +86,7 @@ public class Spawner : MonoBehaviour {
 				Bin.BCar.RemoveAt(0);
 					}
 			else {
-				Instantiate (BusCar [Random.Range (0, 2)], transform.position, Quaternion.identity);
+				Instantiate (BusCar [Random.Range (0, BusCar.Length)], transform.position, Quaternion.identity);
 			}
 				}
 		//รถตู้
@@ -99,7 +99,7 @@ public class Spawner : MonoBehaviour {
 				Bin.VCar.RemoveAt(0);
 					}
 			else {
-				Instantiate (Van [Random.Range (0, 3)], transform.position, Quaternion.identity);
+				Instantiate (Van [Random.Range (0, Van.Length)], transform.position, Quaternion.identity);
 			}
 				}
 		//รถบรรทุก
@@ -112,7 +112,7 @@ public class Spawner : MonoBehaviour {
 				Bin.TCar.RemoveAt(0);
 				
 			} else {
-				Instantiate (Truck [Random.Range (0, 2)], transform.position, Quaternion.identity);
+				Instantiate (Truck [Random.Range (0, Truck.Length)], transform.position, Quaternion.identity);
 			}
 				}
 		
