@@ -8,13 +8,13 @@ public class HitTest : MonoBehaviour {
 
 	public bool isHit = false;
 	GameObject myParent;
-	Car script;
+	Car car;
 	public GameObject objHit;
 	void Awake()
 	{
 		// Needs a parent with a Car component.
 		myParent = transform.parent.gameObject;
-		script = myParent.GetComponent<Car> ();
+		car = myParent.GetComponent<Car> ();
 	
 	}
 	void OnTriggerEnter(Collider col)
@@ -35,13 +35,13 @@ public class HitTest : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (isHit && (!script.canHit)) {
+		if (isHit && (!car.canHit)) {
 			// Each frame closes acceralate of the gap to zero, 0.25 by default.
-			script.Speed = Mathf.Lerp (script.Speed, 0 , script.acceralate);
+			car.Speed = Mathf.Lerp (car.Speed, 0 , car.acceralate);
 		}
-		else if(script.Speed != script.MaxSpeed && script.canMove)
+		else if(car.Speed != car.MaxSpeed && car.canMove)
 		{
-			script.Speed = Mathf.Lerp (script.Speed, script.MaxSpeed , 0.5f);
+			car.Speed = Mathf.Lerp (car.Speed, car.MaxSpeed , 0.5f);
 		}
 		if (objHit != null) {
 			// Pooled cars are deactivated without OnTriggerExit, so the blocker is cleared here.

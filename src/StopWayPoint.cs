@@ -23,9 +23,9 @@ public class StopWayPoint : MonoBehaviour {
 	{
 		if (col.gameObject.tag == "Hit") {
 			// Assumes the car entered this trigger earlier; IndexOf gives -1 otherwise.
-			int tmp = objs.IndexOf(col.transform.parent.gameObject);
-			objs[tmp].GetComponent<Car>().Speed = objs[tmp].GetComponent<Car>().MaxSpeed;
-			objs.RemoveAt(tmp);
+			int index = objs.IndexOf(col.transform.parent.gameObject);
+			objs[index].GetComponent<Car>().Speed = objs[index].GetComponent<Car>().MaxSpeed;
+			objs.RemoveAt(index);
 				}
 	}
 	// Update is called once per frame
@@ -35,19 +35,19 @@ public class StopWayPoint : MonoBehaviour {
 		if (objs.Count > 0) {
 			if(traffic.GetComponent<TrafficLight>()._light == Lights.RED)
 			{
-				foreach(GameObject tmp in objs)
+				foreach(GameObject car in objs)
 				{
 				// On red, cars stop for 13 seconds, then move; the timer resets after 15.
 				if( (Time.time - delay )>13 )
 				{
-						tmp.GetComponent<Car>().canMove= true;
-														tmp.GetComponent<Car>().Speed = Mathf.Lerp (tmp.GetComponent<Car>().Speed, tmp.GetComponent<Car>().MaxSpeed , 0.5f);
+						car.GetComponent<Car>().canMove= true;
+														car.GetComponent<Car>().Speed = Mathf.Lerp (car.GetComponent<Car>().Speed, car.GetComponent<Car>().MaxSpeed , 0.5f);
 						if((Time.time - delay )>15)
 							delay = Time.time;
 				}
 				else{
-					tmp.GetComponent<Car>().canMove= false;
-					tmp.GetComponent<Car>().Speed = Mathf.Lerp (tmp.GetComponent<Car>().Speed, 0 , tmp.GetComponent<Car>().acceralate);
+					car.GetComponent<Car>().canMove= false;
+					car.GetComponent<Car>().Speed = Mathf.Lerp (car.GetComponent<Car>().Speed, 0 , car.GetComponent<Car>().acceralate);
 
 				}
 				}
