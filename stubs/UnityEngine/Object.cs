@@ -66,7 +66,6 @@ namespace UnityEngine
 			all.Add (this);
 		}
 
-		public GameObject gameObject => this;
 		public bool activeSelf => active;
 		public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		// A prefab and all below it stay out of the scene until copied.
